@@ -51,8 +51,8 @@ namespace PadParam
 
             for (Int32 iSupply = 0; iSupply < NumSupplies; iSupply++)
             {
-                // Every supply setting starts at 1, whatever the package usage.
-                this.Settings[iSupply] = 1;
+                // Every supply setting starts at -1 = undefined, whatever the package usage.
+                this.Settings[iSupply] = -1;
             }
 
         } // ctor()

@@ -34,6 +34,19 @@ namespace PinSetup
         IosetViolation
     }
 
+    // IosetCompareIndivIoset returns 0 for a strict subset, so Subset must stay 0
+    enum e_Ioset_Indiv_Ioset_Status
+    {
+        Subset,
+        ExactMatch,
+        Disqualified
+    }
+
+    enum e_MuxItem_Valids
+    {
+        Enabled = 1
+    }
+
     enum e_MuxItemState
     {
         Conflict,
@@ -43,7 +56,8 @@ namespace PinSetup
         PadFcnSelected,
         SafeModeSelected,
         NotSelected,
-        Reserved
+        Reserved,
+        Unselected
     }
 
     // for the views: implicit ports, package/bradley, summary

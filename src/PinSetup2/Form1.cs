@@ -9,7 +9,6 @@ namespace PinSetup2
     using PadParam;
     using PinSetup;
     using PinmuxConfig;
-    using PinmuxReport;
 
     public partial class Form1 : System.Windows.Forms.Form
     {
@@ -1074,7 +1073,7 @@ namespace PinSetup2
 	    }
 	    private void OnMainViewContextMenuEditPadConfigs(System.Object sender, System.EventArgs e)
 	    {
-	        MainViewEditPadConfig();
+	        MainViewEditPadConfig(IsRowSelected);
 	    }
 	    // context menu click event
 	    private void OnMainViewContextMenuChangeState(System.Object sender, System.EventArgs e)
@@ -1099,7 +1098,8 @@ namespace PinSetup2
 	        UpdateAllWindows();
 	        UpdateStatusBar();
 	    }
-	    void MainViewEditPadConfig()
+	    // IsPadRowSelected tells which main grid rows to edit.
+	    void MainViewEditPadConfig(Func<int, bool> IsPadRowSelected)
 	    {
 	        int Size;
 	        int i = 0;
@@ -1115,7 +1115,7 @@ namespace PinSetup2
 	        Size = m_Pads.Count;
 	        for (i = 0; i < Size; i++)
 	        {
-	            if (IsRowSelected(i))
+	            if (IsPadRowSelected(i))
 	            {
 	                bAtLeastOneSelected = true;
 	            }
@@ -1138,7 +1138,7 @@ namespace PinSetup2
 	            // i counts positions in m_Pads so that IsRowSelected can index by pad row.
 	            foreach (CPad curr_pad in m_Pads)
 	            {
-	                if (IsRowSelected(i))
+	                if (IsPadRowSelected(i))
 	                {
 	                    State = curr_pad.GetParamState(j);
 	                    if (bFirst)
@@ -1186,7 +1186,7 @@ namespace PinSetup2
 	                    i = 0;
 	                    foreach (CPad curr_pad in m_Pads)
 	                    {
-	                        if (IsRowSelected(i))
+	                        if (IsPadRowSelected(i))
 	                        {
 	                            State = curr_pad.GetParamState(p);
 	                            State.Value = SaveValues[p];
