@@ -38,7 +38,7 @@ namespace PinSetup2
         {
             m_bInternalTestMode = bInternalTestMode;
             InitializeComponent();
-            LoadDeviceModel(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "DeviceModel"));
+            LoadDeviceModel(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceModel"));
         }
 
         public bool IsInternalTestMode()
