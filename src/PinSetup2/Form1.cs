@@ -1135,7 +1135,7 @@ namespace PinSetup2
 	            i = 0;
 	            bSame = true;
 	            bFirst = true;
-	            // i counts positions in m_Pads so that IsRowSelected can index by pad row.
+	            // i counts positions in m_Pads so that IsPadRowSelected can index by pad row.
 	            foreach (CPad curr_pad in m_Pads)
 	            {
 	                if (IsPadRowSelected(i))
