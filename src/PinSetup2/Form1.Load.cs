@@ -244,7 +244,6 @@ namespace PinSetup2
                 oInterface.SetMultiMuxedGroupIds();
             }
             Test_Print_MultiMuxedGroupIds();
-            UpdateInterfaceStates();
         }
 
         // Returns the index in m_Interfaces, or -1.  Interface names are stored upper-cased.
