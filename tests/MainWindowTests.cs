@@ -227,9 +227,19 @@ namespace PinSetup2.Tests
         public void UndefinedVoltageIsReported()
         {
             Form1 oForm;
-            using (Dialogs oDialogs = new Dialogs(f => App.AnswerStartDialog(f, "DEV_A", new[] { -1, 0 })))
+            int[] Offered = { 0, 0 };
+            using (Dialogs oDialogs = new Dialogs(f =>
+            {
+                FormIoPower oPower = f as FormIoPower;
+                if (oPower != null)
+                {
+                    Offered = new[] { oPower.GetVoltageSetting(0), oPower.GetVoltageSetting(1) };
+                }
+                App.AnswerStartDialog(f, "DEV_A", new[] { -1, 0 });
+            }))
             {
                 oForm = new Form1(false);
+                Assert.Equal(new[] { -1, -1 }, Offered);   // no voltage is chosen before the user picks one
                 Assert.Contains("You must specify a voltage for each multi-voltage IO power supply.", oDialogs.Messages);
                 Assert.Contains("Undefined voltage.  Domain: VDDSHV1", oDialogs.Messages);
             }
