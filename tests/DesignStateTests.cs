@@ -79,6 +79,25 @@ namespace PinSetup2.Tests
         }
 
         [Fact]
+        public void Format11ReadsLinesWithMoreOrFewerModesThanTheModel()
+        {
+            using (Form1 oForm = App.Start())
+            {
+                CPad oPadA = App.Pad(oForm, "PADA");
+                CPad oPadC = App.Pad(oForm, "PADC");
+                List<string> Body = Pads(oForm).Select(p => string.Format("Pad 2 PKG_B {0} {1} PKG_A {2} * {3} {4} 5 1 2 0 0 1",
+                    p.GetBottomBallLoc(1), p.GetTopBallLoc(1), p.GetBottomBallLoc(0), p.GetMuxItem(0).PadFcn,
+                    p == oPadA ? "2 NotSelected Selected" : p == oPadC ? "9 " + States(p, 3) + " NotSelected" : "8 " + States(p, p.CurrMuxSelect))).ToList();
+
+                Assert.Single(Load(oForm, "1.1", Body));   // PADA's reserved modes 2, 3, 5 and 6 are reported as set to Reserved
+                Assert.Equal(1, oPadA.CurrMuxSelect);
+                Assert.DoesNotContain(Enumerable.Range(2, 6), m => oPadA.GetMuxItem(m).State == e_MuxItemState.Conflict);
+                Assert.Equal(3, oPadC.CurrMuxSelect);
+                Assert.Equal(new[] { 1, 2, 0, 0, 1 }, Enumerable.Range(0, 5).Select(q => oPadC.GetParamState(q).Value));
+            }
+        }
+
+        [Fact]
         public void Format10ReportsWhatTheModelDoesNotMatch()
         {
             using (Form1 oForm = App.Start())

@@ -108,18 +108,22 @@ namespace PinSetup2
 	                else
 	                {
 	                    // After mode 0's name, the line gives a mode count and then that many
-	                    // state words. Imported is sized to the device's mode count, so a larger
-	                    // count in the file overruns it. A smaller count leaves the trailing slots
-	                    // null, which ImportFilterMuxItemStates then reads.
+	                    // state words. Imported is sized to the device's mode count: states past it
+	                    // are skipped, and modes the file leaves out are NotSelected.
 	                    int iNumModes = Convert.ToInt32(Subdiv[iCount++]);
 
 	                    //load in the mode info.  These are states for the different modes.
 	                    Imported = new CMuxItem[m_oPinmuxConfig.PinmuxNumberOfModes];
-	                    for (i = 0; i < iNumModes; i++)
+	                    for (i = 0; i < Imported.Length; i++)
 	                    {
 	                        Imported[i] = new CMuxItem();
-	                        Imported[i].State = Imported[i].StringToState(Subdiv[iCount++]);
+	                        Imported[i].State = e_MuxItemState.NotSelected;
+	                        if (i < iNumModes)
+	                        {
+	                            Imported[i].State = Imported[i].StringToState(Subdiv[iCount + i]);
+	                        }
 	                    }
+	                    iCount += iNumModes;
 	                    Imported[0].PadFcn = sSig;
 	                    //now run through them and equate import then with the design
 	                    oPad = (CPad) m_Pads[PadIndex];
@@ -442,8 +446,7 @@ namespace PinSetup2
 	        String S;
 	        bool useSafeMode;
 
-	        // Imported has PinmuxNumberOfModes entries, but some may be null when the v1.1 line
-	        // lists fewer modes.
+	        // Imported has PinmuxNumberOfModes entries.
 	        for (i = 0; i < Imported.Length; i++)
 	        {
 	            Mux = oPad.GetMuxItem(i);
