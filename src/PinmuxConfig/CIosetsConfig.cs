@@ -79,15 +79,20 @@ namespace PinmuxConfig
         {
             CIosetsConfig iosetsConfig;
             System.Xml.Serialization.XmlSerializer xmlConfig = new System.Xml.Serialization.XmlSerializer(typeof(CIosetsConfig));
-            // The file stream stays open if Deserialize throws.
             System.IO.FileStream dataFile = new System.IO.FileStream(filename, System.IO.FileMode.Open);
             System.Xml.XmlReaderSettings readerSettings = new System.Xml.XmlReaderSettings();
             readerSettings.DtdProcessing = System.Xml.DtdProcessing.Ignore;
             readerSettings.XmlResolver = null;
             System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(dataFile, readerSettings);
-            iosetsConfig = (CIosetsConfig)xmlConfig.Deserialize(xmlReader);
-            xmlReader.Close();
-            dataFile.Close();
+            try
+            {
+                iosetsConfig = (CIosetsConfig)xmlConfig.Deserialize(xmlReader);
+            }
+            finally
+            {
+                xmlReader.Close();
+                dataFile.Close();
+            }
 
             // perform some conversions of string to int
             iosetsConfig.IosetsIosetsTagColInt = ConvertColToInt(iosetsConfig.IosetsIosetsTagCol);

@@ -191,9 +191,15 @@ namespace PinmuxConfig
             readerSettings.DtdProcessing = System.Xml.DtdProcessing.Ignore;
             readerSettings.XmlResolver = null;
             System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(dataFile, readerSettings);
-            pinmuxConfig = (CPinmuxConfig)xmlConfig.Deserialize(xmlReader);
-            xmlReader.Close();
-            dataFile.Close();
+            try
+            {
+                pinmuxConfig = (CPinmuxConfig)xmlConfig.Deserialize(xmlReader);
+            }
+            finally
+            {
+                xmlReader.Close();
+                dataFile.Close();
+            }
 
             // perform some conversions of string to int
 
