@@ -488,8 +488,7 @@ namespace PinSetup2
                 IoPowerDialog.IoPwrShowSupply(i, bUsedFlag);
             }
 
-            // The dialog result is not checked, so the settings are read back and stored even
-            // after a cancel.
+            // A cancel keeps the settings stored before the dialog.
             DialogResult Result = IoPowerDialog.ShowDialog();
 
 
@@ -498,7 +497,11 @@ namespace PinSetup2
             //
             for (i = 0; i < m_oPinmuxConfig.IoPwrNumSupplyDesc; i++)
             {
-                VoltageSetting = IoPowerDialog.GetVoltageSetting(i);
+                VoltageSetting = m_IoPwrSupplyState.GetSetting(i);
+                if (Result == DialogResult.OK)
+                {
+                    VoltageSetting = IoPowerDialog.GetVoltageSetting(i);
+                }
                 bUsedFlag = m_IoPwrSupplyState.GetUsedFlag(IndexToActiveColumn, i);
                 m_IoPwrSupplyState.SetSetting(i, VoltageSetting);
                 // Only supplies used by the active package must have a voltage; an unused supply
