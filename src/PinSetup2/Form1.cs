@@ -1163,7 +1163,7 @@ namespace PinSetup2
 	            }
 	        }
 
-	        FormPadConfig oForm = new FormPadConfig();
+	        using (FormPadConfig oForm = new FormPadConfig())
 	        {
 	            for (int k = 0; k < m_oPinmuxConfig.NumberOfPadParams; k++)
 	            {

@@ -37,6 +37,12 @@ namespace PinSetup2
             {
                 components.Dispose();
             }
+            // The menu strips are made in SetBoldCellArraySize, outside components.
+            if (disposing && (m_Selections.RowStrip != null))
+            {
+                m_Selections.RowStrip.Dispose();
+                m_Selections.CellStrip.Dispose();
+            }
             base.Dispose(disposing);
         }
 
