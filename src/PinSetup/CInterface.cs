@@ -233,7 +233,7 @@ namespace PinSetup
             for (i = 0; i < Num; i++)
             {
                 Iosets_IndivIosetStatus[i] = (int)e_Ioset_Indiv_Ioset_Status.Disqualified;
-                Iosets_Numbers[i] = (int)-1;
+                Iosets_Numbers[i] = -1;
                 for (j = 0; j < m_PadRefs.Count; j++)
                 {
                     Iosets_Info[i, j] = 0;
@@ -680,7 +680,7 @@ namespace PinSetup
             }
 
             //otherwise...
-            for (j = 0; j < (int)NumIosets; j++)
+            for (j = 0; j < NumIosets; j++)
             {
                 Iosets_IndivIosetStatus[j] = IosetCompareIndivIoset(MySel, Iosets_Info, j, NumPadsInInterface);
             }

@@ -335,16 +335,16 @@ namespace PinmuxConfig
             // falls through and returns -1, as does "-1". A null name throws on the Length check.
             if (Col.Length == 1)
             {
-                C1 = (char)Col[0];
-                result = (int)(C1 - 65 + 1);
+                C1 = Col[0];
+                result = C1 - 65 + 1;
             }
             else if (Col.Length == 2)
             {
-                C1 = (char)Col[0];
-                C2 = (char)Col[1];
+                C1 = Col[0];
+                C2 = Col[1];
                 // The first letter counts in units of 26, so "AA" is 26+1 = 27 and "ZZ" is
                 // 26*26+26 = 702.
-                result = (int)(26*(C1 - 65 + 1) + (C2 - 65 +1));
+                result = 26*(C1 - 65 + 1) + (C2 - 65 +1);
             }
             return result;
         }
