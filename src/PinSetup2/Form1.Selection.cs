@@ -20,7 +20,7 @@ namespace PinSetup2
                 {
                     // Mode columns start at grid column 3, so mode j sits in column j + 3. Grid
                     // needs at least m_Pads.Count rows.
-                    oCell = Grid.Rows[i].Cells[j + 3];
+                    oCell = Grid.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
                     // Non-selectable cells keep their selected state, and bSelectedRows is left
                     // unchanged.
                     if (this.IsSelectableCell(i, j))

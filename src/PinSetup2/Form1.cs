@@ -989,13 +989,13 @@ namespace PinSetup2
 	        //deselect cells 1 and 2 and the non-selectable mode cells in each row
 	        for (i = 0; i < NumRows; i++)
 	        {
-	            Cell = Grid.Rows[i].Cells[1];
+	            Cell = Grid.Rows[i].Cells[(int)e_ColumnIndex.BallLoc];
 	            Cell.Selected = false;
-	            Cell = Grid.Rows[i].Cells[2];
+	            Cell = Grid.Rows[i].Cells[(int)e_ColumnIndex.IoPower];
 	            Cell.Selected = false;
 	            for (int j = 0; j < m_oPinmuxConfig.PinmuxNumberOfModes; j++)
 	            {
-	                Cell = Grid.Rows[i].Cells[j + 3];
+	                Cell = Grid.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
 	                if (!IsSelectableCell(i, j))
 	                {
 	                    Cell.Selected = false;
@@ -1007,7 +1007,7 @@ namespace PinSetup2
 	        m_Selections.bAnyRowsSelected = false;
 	        for (i = 0; i < NumRows; i++)
 	        {
-	            Cell = Grid.Rows[i].Cells[0];
+	            Cell = Grid.Rows[i].Cells[(int)e_ColumnIndex.Status];
 	            if (Cell.Selected)
 	            {
 	                m_Selections.bAnyRowsSelected = true;
@@ -1024,7 +1024,7 @@ namespace PinSetup2
 	        {
 	            for (int j = 0; j < m_oPinmuxConfig.PinmuxNumberOfModes; j++)
 	            {
-	                Cell = Grid.Rows[i].Cells[j + 3];
+	                Cell = Grid.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
 	                if (Cell.Selected)
 	                {
 	                    m_Selections.bAnyCellsSelected = true;
@@ -1092,7 +1092,7 @@ namespace PinSetup2
 	            {
 	                if (IsCellSelected(j, i))
 	                {
-	                    args = new DataGridViewCellEventArgs(i + 3, j);
+	                    args = new DataGridViewCellEventArgs(i + (int)e_ColumnIndex.FirstMuxMode, j);
 	                    OnMainDataGridViewDoubleClick_Work(dataGridView1, args);
 	                }
 	            }
@@ -1209,7 +1209,7 @@ namespace PinSetup2
             int NumRows = m_Pads.Count;
             for (i = 0; i < NumRows; i++)
             {
-                Cell = Grid.Rows[i].Cells[0];
+                Cell = Grid.Rows[i].Cells[(int)e_ColumnIndex.Status];
                 Cell.Selected = false;
                 m_Selections.bSelectedRows[i] = false;
             }

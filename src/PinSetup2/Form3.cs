@@ -287,14 +287,14 @@ namespace PinSetup2
         {
             // Column layout: 0 pad config, 1 bot/top ball, 2 IO power, then one column per mux
             // mode. Mode index j is grid column j + 3.
-            m_Cols = new DataGridViewColumn[m_oPinmuxConfig.PinmuxNumberOfModes + 3];
+            m_Cols = new DataGridViewColumn[m_oPinmuxConfig.PinmuxNumberOfModes + (int)e_ColumnIndex.FirstMuxMode];
             m_Cols[0] = new DataGridViewTextBoxColumn();
             m_Cols[1] = new DataGridViewTextBoxColumn();
             m_Cols[2] = new DataGridViewTextBoxColumn();
 
             for (int i = 0; i < m_oPinmuxConfig.PinmuxNumberOfModes; i++)
             {
-                m_Cols[i + 3] = new DataGridViewTextBoxColumn();
+                m_Cols[i + (int)e_ColumnIndex.FirstMuxMode] = new DataGridViewTextBoxColumn();
             }
 
             dataGridView3.Columns.AddRange(m_Cols);
@@ -336,7 +336,7 @@ namespace PinSetup2
 
             for (int i = 0; i < m_oPinmuxConfig.PinmuxNumberOfModes; i++)
             {
-                int j = i + 3;
+                int j = i + (int)e_ColumnIndex.FirstMuxMode;
                 m_Cols[j].HeaderText = m_oPinmuxConfig.MuxModeDesc.ValueNamesGui[i];
                 m_Cols[j].Name = m_oPinmuxConfig.MuxModeDesc.ValueNamesGui[i] + "Col";
                 m_Cols[j].ReadOnly = true;
@@ -357,7 +357,7 @@ namespace PinSetup2
 
             for (int i = 0; i < m_oPinmuxConfig.PinmuxNumberOfModes; i++)
             {
-                int j = i + 3;
+                int j = i + (int)e_ColumnIndex.FirstMuxMode;
                 m_Cols[j].Width = ColumnWidth;
             }
         }
@@ -515,7 +515,7 @@ namespace PinSetup2
                 oCell.Selected = false;
                 for (int j = 0; j < m_oPinmuxConfig.PinmuxNumberOfModes; j++)
                 {
-                    oCell = dataGridView3.Rows[i].Cells[j + 3];
+                    oCell = dataGridView3.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
                     if (!IsSelectableCell(i, j))
                     {
                         oCell.Selected = false;
@@ -545,7 +545,7 @@ namespace PinSetup2
             {
                 for (int j = 0; j < m_oPinmuxConfig.PinmuxNumberOfModes; j++)
                 {
-                    oCell = dataGridView3.Rows[i].Cells[j + 3];
+                    oCell = dataGridView3.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
                     if (oCell.Selected)
                     {
                         m_Selections.bAnyCellsSelected = true;
@@ -627,7 +627,7 @@ namespace PinSetup2
             {
                 for (int j = 0; j < m_oPinmuxConfig.PinmuxNumberOfModes; j++)
                 {
-                    oCell = Grid.Rows[i].Cells[j + 3];
+                    oCell = Grid.Rows[i].Cells[j + (int)e_ColumnIndex.FirstMuxMode];
                     // Non-selectable cells are skipped, since OnSelectionChanged never leaves them
                     // selected.
                     if (IsSelectableCell(i, j))
