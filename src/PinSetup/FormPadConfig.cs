@@ -26,7 +26,7 @@ namespace PinSetup
                 switch (iParam)
                 {
                     // InputEnables
-                    case 0: // InputEnable
+                    case (int)e_PadConfigControlIndex.InputEnable:
                         // -1 marks a value that is not known, shown as the indeterminate box. With
                         // ThreeState off, a user click only toggles between checked and unchecked,
                         // so once clicked this state cannot be chosen again.
@@ -45,7 +45,7 @@ namespace PinSetup
                         break;
 
                     // ActivePulls
-                    case 1: // ActivePull
+                    case (int)e_PadConfigControlIndex.ActivePull:
                         // Clearing all three radio buttons is the only way to show "not known".
                         // GetState reads that back as -1.
                         if (iValue == -1) // default indeterminate
@@ -77,7 +77,7 @@ namespace PinSetup
                         break;
 
                     // Standby
-                    case 2: // comboBoxStandby
+                    case (int)e_PadConfigControlIndex.StandbyConfig: // comboBoxStandby
                         // The index follows the designer's item order: 0 latched signal, 1 low, 2
                         // high, 3 input. -1 clears the selection. Any other value throws
                         // ArgumentOutOfRangeException.
@@ -85,7 +85,7 @@ namespace PinSetup
                         break;
 
                     // Standby Pulls
-                    case 3:
+                    case (int)e_PadConfigControlIndex.StandbyPull:
                         if (iValue == -1) // default indeterminate
                         {
                             this.radioButtonStandbyDown.Checked = false;
@@ -113,7 +113,7 @@ namespace PinSetup
                         break;
 
                     // Wake Up
-                    case 4:
+                    case (int)e_PadConfigControlIndex.Wakeup:
                         if (iValue == -1) // default indeterminate
                         {
                             this.checkBoxWake.CheckState = CheckState.Indeterminate;
@@ -142,7 +142,7 @@ namespace PinSetup
             switch (iParam)
             {
                 // InputEnables
-                case 0: // InputEnable
+                case (int)e_PadConfigControlIndex.InputEnable:
                     if (checkBoxInputEnable.CheckState == CheckState.Indeterminate)  // indeterminate
                     {
                         iValue = -1;
@@ -158,7 +158,7 @@ namespace PinSetup
                     break;
 
                 // ActivePulls
-                case 1: // ActivePull
+                case (int)e_PadConfigControlIndex.ActivePull:
                     // A value is returned only when exactly one of the three buttons is checked.
                     // Any other combination stays at -1.
                     if (!this.radioButtonActiveDown.Checked && !this.radioButtonActiveUp.Checked && !this.radioButtonActiveNone.Checked)
@@ -179,13 +179,13 @@ namespace PinSetup
                     }
                     break;
 
-                case 2: // Standby
+                case (int)e_PadConfigControlIndex.StandbyConfig:
                     // An empty selection returns -1, which matches the indeterminate code used
                     // elsewhere.
                     iValue = this.comboBoxStandby.SelectedIndex;
                     break;
 
-                case 3: // StandbyPull
+                case (int)e_PadConfigControlIndex.StandbyPull:
                     if (!this.radioButtonStandbyDown.Checked && !this.radioButtonStandbyUp.Checked && !this.radioButtonStandbyNone.Checked)
                     {
                         iValue = -1;
@@ -205,7 +205,7 @@ namespace PinSetup
                     break;
 
                 // WakeUp
-                case 4: // Wake Up
+                case (int)e_PadConfigControlIndex.Wakeup:
                     if (checkBoxWake.CheckState == CheckState.Indeterminate)  // indeterminate
                     {
                         iValue = -1;
@@ -232,12 +232,12 @@ namespace PinSetup
         {
             switch (iParam)
             {
-                case 1: // GetActivePullNames()
+                case (int)e_PadConfigControlIndex.ActivePull: // GetActivePullNames()
                     this.radioButtonActiveDown.Text = ValueNames[0];
                     this.radioButtonActiveUp.Text = ValueNames[1];
                     this.radioButtonActiveNone.Text = ValueNames[2];
                     break;
-                case 3: // GetStandbyPullNames()
+                case (int)e_PadConfigControlIndex.StandbyPull: // GetStandbyPullNames()
                     this.radioButtonStandbyDown.Text = ValueNames[0];
                     this.radioButtonStandbyUp.Text = ValueNames[1];
                     this.radioButtonStandbyNone.Text = ValueNames[2];
@@ -254,23 +254,23 @@ namespace PinSetup
             switch (iParam)
             {
                 // InputEnable
-                case 0:
+                case (int)e_PadConfigControlIndex.InputEnable:
                     this.checkBoxInputEnable.Text = Name;
                     break;
                 // ActivePull
-                case 1:
+                case (int)e_PadConfigControlIndex.ActivePull:
                     this.groupBoxActivePull.Text = Name;
                     break;
                 // Standby
-                case 2:
+                case (int)e_PadConfigControlIndex.StandbyConfig:
                     this.labelStandby.Text = Name;
                     break;
                 // StandbyPull
-                case 3:
+                case (int)e_PadConfigControlIndex.StandbyPull:
                     this.groupBoxStandbyPull.Text = Name;
                     break;
                 // Wake
-                case 4:
+                case (int)e_PadConfigControlIndex.Wakeup:
                     this.checkBoxWake.Text = Name;
                     break;
             }
@@ -284,28 +284,28 @@ namespace PinSetup
             switch (iParam)
             {
                 // InputEnables
-                case 0: // InputEnable - checkBoxInputEnable
+                case (int)e_PadConfigControlIndex.InputEnable: // InputEnable - checkBoxInputEnable
                     checkBoxInputEnable.Visible = bVisible;
                     break;
 
                 // ActivePulls
-                case 1: // ActivePull - groupBoxActivePull
+                case (int)e_PadConfigControlIndex.ActivePull: // ActivePull - groupBoxActivePull
                     groupBoxActivePull.Visible = bVisible;
                     break;
 
                 // Standby
-                case 2: // Standby - controls
+                case (int)e_PadConfigControlIndex.StandbyConfig: // Standby - controls
                     comboBoxStandby.Visible = bVisible;
                     labelStandby.Visible = bVisible;
                     break;
 
                 // StandbyPull
-                case 3: // StandbyPull - groupBoxStandbyPull
+                case (int)e_PadConfigControlIndex.StandbyPull: // StandbyPull - groupBoxStandbyPull
                     groupBoxStandbyPull.Visible = bVisible;
                     break;
 
                 // Wake
-                case 4: // Wake
+                case (int)e_PadConfigControlIndex.Wakeup:
                     checkBoxWake.Visible = bVisible;
                     break;
             }
