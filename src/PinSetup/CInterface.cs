@@ -716,15 +716,15 @@ namespace PinSetup
         }
         /// <summary>
         /// Returns ExactMatch when every flag is equal. Returns Disqualified when some selected pad
-        /// is not in the set. Otherwise it returns 0, which the caller compares against Subset: the
-        /// selection is a strict subset of the set. This relies on e_MuxItem_Valids.Enabled being
-        /// 1, to match the literal 1 tested below.
+        /// is not in the set. Otherwise it returns Subset: the selection is a strict subset of the
+        /// set. This relies on e_MuxItem_Valids.Enabled being 1, to match the literal 1 tested
+        /// below.
         /// </summary>
         public int IosetCompareIndivIoset(int[] MySel, int[,] Ioset, int IosetIndex, int NumMembers)
         {
             bool MyReturn = false;
             bool ViolationFlag = false;
-            int MyRetVal = 0;
+            int MyRetVal = (int)e_Ioset_Indiv_Ioset_Status.Subset;
             for (int i = 0; i < NumMembers; i++)
             {
                 if (MySel[i] != Ioset[IosetIndex, i])

@@ -34,7 +34,6 @@ namespace PinSetup
         IosetViolation
     }
 
-    // IosetCompareIndivIoset returns 0 for a strict subset, so Subset must stay 0
     enum e_Ioset_Indiv_Ioset_Status
     {
         Subset,
