@@ -66,10 +66,24 @@ namespace PinSetup2.Tests
         /// </summary>
         public static Form1 Start(string sDevice = "DEV_A", int[] Voltages = null, bool bInternalTestMode = false)
         {
+            FreeDroppedObjects();
             using (new Dialogs(f => AnswerStartDialog(f, sDevice, Voltages ?? new[] { 0, 0 })))
             {
-                return new Form1(bInternalTestMode);
+                Form1 oForm = new Form1(bInternalTestMode);
+                FreeDroppedObjects();
+                return oForm;
             }
+        }
+
+        /// <summary>
+        /// Runs the finalizers of the fonts that earlier tests and the start dialogs dropped while this thread waits:
+        /// Mono's libgdiplus can corrupt its heap (a double free) when the finalizer thread frees a font while
+        /// this thread draws.
+        /// </summary>
+        private static void FreeDroppedObjects()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         public static void AnswerStartDialog(Form oForm, string sDevice, int[] Voltages)
